@@ -102,7 +102,6 @@ namespace TeldeTo
 		/// <returns>ボタン情報が入ったStream</returns>--ver1.0.0--
 		private Stream GetStream()
 		{
-			bool Check1;
 			string start, end, dllFile;
 			Assembly assm;
 			string resFile;
@@ -113,12 +112,10 @@ namespace TeldeTo
 
 			//0番をWindows用にします。
 
-			Check1 = (m_nID == 0);
-
 			// Two sources: ID 0 reads a named string from the satellite resource table for the
 			// current culture; any other ID reads an embedded XML file from the CreateResource
 			// assembly, chosen by language and OEM.
-			if (Check1)
+			if (m_nID == 0)
 			{
 				start = "CreateResource";
 				end = ".resources.dll";
@@ -150,11 +147,6 @@ namespace TeldeTo
 			{
 				//リソースアセンブリに埋め込まれたxmlデータのストリームを返します。
 
-				//実行ファイルのパス
-				start = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
-
-				// Overwrites the directory just computed, so only the assembly name
-				// "CreateResource" is used below; the directory call has no effect on the result.
 				start = "CreateResource";
 
 				//日本語なのか英語なのか判断し、フィールド変数代入
@@ -187,11 +179,9 @@ namespace TeldeTo
 				assm = Assembly.Load(start);
 
 				//「リソース名.bin.XML.言語.xml名.xml」のリソースを取得
-				Stream TxtStream = assm.GetManifestResourceStream(start + ".bin.XML." + resFile + end);
-
 				// GetManifestResourceStream returns null when no resource has that name, so a
 				// missing language/OEM combination fails later, when the XPathDocument is built.
-				return TxtStream;
+				return assm.GetManifestResourceStream(start + ".bin.XML." + resFile + end);
 			}
 			#endregion それ以外のボタンのXMLを取る場合
 		}
@@ -291,9 +281,6 @@ namespace TeldeTo
 		{
 			int count = 0;
 
-			//戻り値
-			string strPath = "";
-
 			// Every call opens and parses the whole XML again, so reading N buttons one by one
 			// parses the document N times.
 			XPathDocument tWindowDoc = new System.Xml.XPath.XPathDocument(this.GetStream());
@@ -317,7 +304,7 @@ namespace TeldeTo
 			}
 			// An empty string is returned both when the index is out of range and when the node
 			// exists but is empty; callers cannot tell the two apart.
-			return strPath;
+			return "";
 		}
 
 
@@ -328,9 +315,6 @@ namespace TeldeTo
 		/// <returns>xPathのStringデータ</returns>--ver1.0.0--
 		public string[] GetDefString(string xPath)
 		{
-			// Never returns null: when no node matches, the result is an empty array.
-			string[] strPath = null;
-
 			XPathDocument tWindowDoc = new System.Xml.XPath.XPathDocument(GetStream());
 
 			XPathNavigator tWindowNav = tWindowDoc.CreateNavigator();
@@ -343,8 +327,8 @@ namespace TeldeTo
 			{
 				aryString.Add(tWindowNavIter.Current.Value);
 			}
-			strPath = (string[])aryString.ToArray(typeof(string));
-			return strPath;
+			// Never returns null: when no node matches, the result is an empty array.
+			return (string[])aryString.ToArray(typeof(string));
 		}
 
 		/// <summary>

@@ -283,7 +283,7 @@ namespace TeldeTo
 
 			// Every call opens and parses the whole XML again, so reading N buttons one by one
 			// parses the document N times.
-			XPathDocument tWindowDoc = new System.Xml.XPath.XPathDocument(this.GetStream());
+			XPathDocument tWindowDoc = new XPathDocument(this.GetStream());
 
 			XPathNavigator tWindowNav = tWindowDoc.CreateNavigator();
 
@@ -315,7 +315,7 @@ namespace TeldeTo
 		/// <returns>xPathのStringデータ</returns>--ver1.0.0--
 		public string[] GetDefString(string xPath)
 		{
-			XPathDocument tWindowDoc = new System.Xml.XPath.XPathDocument(GetStream());
+			XPathDocument tWindowDoc = new XPathDocument(GetStream());
 
 			XPathNavigator tWindowNav = tWindowDoc.CreateNavigator();
 
@@ -338,7 +338,7 @@ namespace TeldeTo
 		/// <returns>グラフボタン数</returns>--ver1.0.0--
 		public int GetGraphCount()
 		{
-			XPathDocument tWindowDoc = new System.Xml.XPath.XPathDocument(this.GetStream());
+			XPathDocument tWindowDoc = new XPathDocument(this.GetStream());
 
 			XPathNavigator tWindowNav = tWindowDoc.CreateNavigator();
 
@@ -363,7 +363,7 @@ namespace TeldeTo
 		/// <returns>モジュールボタン数</returns>--ver1.0.0--
 		public int GetModuleCount()
 		{
-			XPathDocument tWindowDoc = new System.Xml.XPath.XPathDocument(this.GetStream());
+			XPathDocument tWindowDoc = new XPathDocument(this.GetStream());
 
 			XPathNavigator tWindowNav = tWindowDoc.CreateNavigator();
 
@@ -385,7 +385,7 @@ namespace TeldeTo
 		public int GetTagCount(string xPath)
 		{
 			int nCount = 0;
-			XPathDocument tWindowDoc = new System.Xml.XPath.XPathDocument(this.GetStream());
+			XPathDocument tWindowDoc = new XPathDocument(this.GetStream());
 			XPathNavigator tWindowNav = tWindowDoc.CreateNavigator();
 			XPathNodeIterator tWindowNavIter = tWindowNav.Select(xPath);
 

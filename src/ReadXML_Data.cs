@@ -203,7 +203,7 @@ namespace TeldeTo
 			m_verInfoStr = culInfo;
 
 			//CultureInfo（カルチャー情報）
-			CultureInfo ReMenu;
+			CultureInfo cultureInfo;
 
 			//文化情報が日本語か英語かを調べて代入します
 			if ((culInfo == "_English") || (culInfo == "_English_Fib"))
@@ -218,15 +218,15 @@ namespace TeldeTo
 			}
 
 			//指定された名称に対応する CultureInfo クラスの新しいインスタンスを初期化します。
-			ReMenu = new CultureInfo(m_culInfoStr, true);
+			cultureInfo = new CultureInfo(m_culInfoStr, true);
 
 			// m_culInfoStr is always "en-US" or "ja-JP" here, so the thread cultures are always
 			// replaced; this changes formatting and UI culture for the whole calling thread, not
 			// just this object.
 			if (m_culInfoStr != "")
 			{
-				Thread.CurrentThread.CurrentUICulture = ReMenu;
-				Thread.CurrentThread.CurrentCulture = ReMenu;
+				Thread.CurrentThread.CurrentUICulture = cultureInfo;
+				Thread.CurrentThread.CurrentCulture = cultureInfo;
 			}
 		}
 

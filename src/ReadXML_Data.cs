@@ -75,7 +75,7 @@ namespace TeldeTo
 			this.SetObjInstanceID(nID);
 
 			//メニューボタン単体の名前
-			this.SetAllDexXMLName(xmlName);
+			this.SetXMLName(xmlName);
 
 			//グラフボタン・モジュールボタン・全ボタンの数を取得
 			this.SetCount();
@@ -264,7 +264,7 @@ namespace TeldeTo
 		/// </summary>
 		/// <param name="xmlName">XMLの名称</param>
 		/// <returns>なし</returns>--ver1.0.0--
-		private void SetAllDexXMLName(string xmlName)
+		private void SetXMLName(string xmlName)
 		{
 			m_xmlName = xmlName;
 		}

@@ -27,7 +27,7 @@ namespace TeldeTo
 	{
 		#region 変数宣言
 
-		///<summary>モジュールボタン・グラフボタン数G</summary>
+		///<summary>モジュールボタン・グラフボタン数</summary>
 		public int allCount;
 
 		/// <summary>グラフボタン数</summary>
@@ -121,7 +121,7 @@ namespace TeldeTo
 				end = ".resources.dll";
 				dllFile = start + end;
 
-				//CreateResorceに書かれているxmlデータを代入用のAssembly
+				//CreateResourceに書かれているxmlデータを代入用のAssembly
 				assm = Assembly.LoadFrom(Application.StartupPath + "\\" + dllFile);
 				// The table name carries the culture, e.g.
 				// "CreateResource.Properties.Resources.en-US", so it depends on SetCultureStr
@@ -130,7 +130,7 @@ namespace TeldeTo
 
 				rm = new ResourceManager(resFile, assm);
 
-				//CreateResorceのxmlデータを全て取得し変数代入
+				//CreateResourceのxmlデータを全て取得し変数代入
 				xmlString = rm.GetString(m_xmlName, Thread.CurrentThread.CurrentCulture);
 
 				//MemoryStreamは、メモリのストリーム
